@@ -20,6 +20,10 @@ namespace FigureGround {
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
+			unsafe {
+				System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)data);  // release the response buffer
+				data = null;
+			}
 			base.Dispose(disposing);
 		}
  

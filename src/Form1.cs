@@ -77,6 +77,7 @@ public partial class Form1 : Form
 		s = "OKボタンのクリックでスタート";
 		SizeF sz3 = g.MeasureString(s, stimFont);
 		g.DrawString(s, stimFont, brush_black, (pw - sz3.Width) / 2, y0 + r + fs);
+		g.Dispose(); brush_gray.Dispose(); brush_white.Dispose(); brush_black.Dispose(); stimFont.Dispose();
 		// done !!
  
  
@@ -93,9 +94,12 @@ public partial class Form1 : Form
 	{
 		Graphics g = null;
 		Brush brush_gray = null, brush_white = null, brush_black = null;
+		Image image_prev = null;
  
 		buttonOK.Hide();
+		image_prev = pictureBox1.Image;
 		pictureBox1.Image = new Bitmap(pw, ph);
+		image_prev.Dispose();
 		g = Graphics.FromImage(pictureBox1.Image);
 		brush_gray = new SolidBrush(Color.FromArgb(128, 128, 128));  // background color is gray
 		g.FillRectangle(brush_gray, 0, 0, pw, ph);
@@ -107,6 +111,7 @@ public partial class Form1 : Form
 		g.FillPie(brush_black, x0 - r, y0 - r, r * 2, r * 2, 60, 60);
 		g.FillPie(brush_black, x0 - r, y0 - r, r * 2, r * 2, 180, 60);
 		g.FillPie(brush_black, x0 - r, y0 - r, r * 2, r * 2, 300, 60);
+		g.Dispose(); brush_gray.Dispose(); brush_white.Dispose(); brush_black.Dispose();
  
 		// Keys are ignored until this flag is set, so presses before the start leave resp UNDEF.
 		bttn = true;  // activate the response button
@@ -121,6 +126,7 @@ public partial class Form1 : Form
 		int d;
 		Pen pen0 = null, pen1 = null, pen_undef = null;
 		Brush brush_blue = null;
+		Image image_prev = null;
  
 		// Each tick appends the current response until cmmn.fb samples are held; the tick after
 		// that stops the timer and draws the plot, so the plot appears one interval after the last
@@ -131,7 +137,9 @@ public partial class Form1 : Form
 		} else {
 			timer1.Enabled = false;  // stop measuring
 			bttn = false;  // deactivate the response button
+			image_prev = pictureBox1.Image;
 			pictureBox1.Image = new Bitmap(pw, ph);
+			image_prev.Dispose();
 			g = Graphics.FromImage(pictureBox1.Image);
 			brush_blue = new SolidBrush(Color.Blue);
 			g.FillRectangle(brush_blue, 0, 0, pw, ph);
@@ -160,6 +168,7 @@ public partial class Form1 : Form
 						break;
 				}
 			}
+			g.Dispose(); brush_blue.Dispose(); pen0.Dispose(); pen1.Dispose(); pen_undef.Dispose();
 		}
 	}
  
